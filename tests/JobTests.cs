@@ -1,0 +1,30 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+using static InGameState_Script;
+using static Program;
+
+// The scripts share static state: no two tests run at once.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public class JobTests {
+
+	StringWriter output = new StringWriter ();
+
+	public JobTests ()
+	{
+		System.Console.SetOut (output);
+		Time.timeScale = 0;
+		Application.platform = RuntimePlatform.LinuxPlayer;
+		Application.LoadLevel (-1);
+	}
+
+	[Fact]
+	public void ResultScreenShowsTheScoresAndTheWinner ()
+	{
+		PlayerPrefs.SetInt ("is_tounament_match", 2);
+		Result ("Replay", 2, 1);
+		Matchstatic button = scene[0].GetComponent<Matchstatic> ();
+		Assert.Equal (("2", "1", Matchstatic.Winer.Player, "Replay2"), (button.scorer_local.text, button.scorer_visiting.text, button.winer, Shown (scene[0])));
+	}
+}
