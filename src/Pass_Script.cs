@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Pass_Script : MonoBehaviour {
 	public GameObject sphere;
-	public int fingureIdOfTouch;
+	public int fingureIdOfTouch=-1;
 	public Texture2D[] passbtn =new Texture2D[2];
 
 	void Update()
@@ -14,8 +14,6 @@ public class Pass_Script : MonoBehaviour {
 			Touch touch = Input.touches[i];
 			if(touch.phase == TouchPhase.Began)
 			{
-				// fingureIdOfTouch must be negative for the first press, but it has no initial
-				// value here, so it starts at 0.
 				if(guiTexture.HitTest (touch.position) && fingureIdOfTouch < 0)
 				{
 					fingureIdOfTouch = touch.fingerId;

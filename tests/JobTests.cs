@@ -27,4 +27,18 @@ public class JobTests {
 		Matchstatic button = scene[0].GetComponent<Matchstatic> ();
 		Assert.Equal (("2", "1", Matchstatic.Winer.Player, "Replay2"), (button.scorer_local.text, button.scorer_visiting.text, button.winer, Shown (scene[0])));
 	}
+
+	[Fact]
+	public void PassButtonIsHeldByTheFingerThatPressedIt ()
+	{
+		Match ();
+		Sphere sphere = scene[0].GetComponent<Sphere> ();
+		Play ("50,50,0,Began");
+		Assert.Equal ((true, "pass1"), (sphere.pressiPhonePassButton, Shown (scene[1])));
+		sphere.pressiPhonePassButton = false;
+		Play ("50,50,0,Stationary;60,60,1,Began", "60,60,1,Ended");
+		Assert.Equal ((true, "pass1"), (sphere.pressiPhonePassButton, Shown (scene[1])));
+		Play ("50,50,0,Ended");
+		Assert.Equal ((false, "pass0"), (sphere.pressiPhonePassButton, Shown (scene[1])));
+	}
 }
