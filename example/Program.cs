@@ -59,7 +59,7 @@ public class Program {
 		Start (sphere, pass, pause, pauseScript.warning);
 	}
 
-	// A frame is touches "x,y,finger,Phase" joined by ';', sent with Update, or a mouse message to the result button.
+	// Touches are sent with Update; any other frame is a mouse message to the result button.
 	public static void Play (params string[] frames)
 	{
 		foreach (string frame in frames)

@@ -1,4 +1,4 @@
-// A plain stand-in for the ad service, which can't be had here: it prints which ad was asked for.
+// A plain stand-in for the ad service: it prints which ad was asked for.
 using System;
 using UnityEngine;
 
