@@ -59,7 +59,6 @@ public class Program {
 		Start (sphere, pass, pause, pauseScript.warning);
 	}
 
-	// Touches are sent with Update; any other frame is a mouse message to the result button.
 	public static void Play (params string[] frames)
 	{
 		foreach (string frame in frames)
