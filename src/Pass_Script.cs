@@ -26,7 +26,7 @@ public class Pass_Script : MonoBehaviour {
 			{
 				sphere.GetComponent<Sphere>().pressiPhonePassButton = true;				
 			}
-			if(touch.phase == TouchPhase.Ended && touch.fingerId==fingureIdOfTouch)
+			if((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId==fingureIdOfTouch)
 			{
 				fingureIdOfTouch = -1;
 				sphere.GetComponent<Sphere>().pressiPhonePassButton = false;

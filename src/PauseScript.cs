@@ -33,7 +33,7 @@ public class PauseScript : MonoBehaviour {
 					AdsScript.AdsScriptIns._ADUnityShow();
 				}
 			}
-			if(touch.phase == TouchPhase.Ended &&fingureIdOfTouch==touch.fingerId)
+			if((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) &&fingureIdOfTouch==touch.fingerId)
 			{
 				fingureIdOfTouch=-1;
 			}

@@ -60,7 +60,7 @@ namespace UnityEngine {
 		public bool HitTest (System.Numerics.Vector2 position) => pixelInset.Contains (position.X, position.Y);
 	}
 
-	public enum TouchPhase { Began, Stationary, Ended }
+	public enum TouchPhase { Began, Stationary, Ended, Canceled }
 
 	public struct Touch {
 		public System.Numerics.Vector2 position;

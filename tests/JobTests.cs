@@ -97,7 +97,7 @@ public class JobTests {
 		sphere.pressiPhonePassButton = false;
 		Play ("50,50,0,Stationary;60,60,1,Began", "60,60,1,Ended");
 		Assert.Equal ((true, "pass1"), (sphere.pressiPhonePassButton, Shown (scene[1])));
-		Play ("50,50,0,Ended", "60,60,1,Stationary");
+		Play ("50,50,0,Ended", "60,60,1,Stationary", "60,60,1,Began", "60,60,1,Canceled");
 		Assert.Equal ((false, "pass0"), (sphere.pressiPhonePassButton, Shown (scene[1])));
 	}
 
@@ -108,7 +108,7 @@ public class JobTests {
 		Match ();
 		Play ("250,50,0,Began", "250,50,1,Began");
 		Assert.Equal ((0f, true, "pause1", 2), (Time.timeScale, scene[3].active, Shown (scene[2]), Count ("ad: unity")));
-		Play ("250,50,0,Ended", "250,50,1,Began");
-		Assert.Equal (4, Count ("ad: unity"));
+		Play ("250,50,0,Ended", "250,50,1,Began", "250,50,1,Canceled", "250,50,0,Began");
+		Assert.Equal (6, Count ("ad: unity"));
 	}
 }
