@@ -28,7 +28,7 @@ public class Matchstatic : MonoBehaviour {
 	void Start () {
 		scorer_local.text=string.Empty+InGameState_Script.score_local;
 		scorer_visiting.text=string.Empty+InGameState_Script.score_visiting;
-		level_guitexture.texture = level_tex2d[0+PlayerPrefs.GetInt("is_tounament_match")];
+		level_guitexture.texture = level_tex2d[PlayerPrefs.GetInt("is_tounament_match")];
 
 		// A draw counts as Opponents, so only a strict local win takes the Player path.
 		if( InGameState_Script.score_local> InGameState_Script.score_visiting)
@@ -46,8 +46,8 @@ public class Matchstatic : MonoBehaviour {
 		// must hold at least 2 + that flag entries.
 		if(winer== Winer.Player && BtnssType==Btnss.Replay)
 		{
-			normal = (PlayerPrefs.GetInt("is_tounament_match"));
-			selector = 1 + (PlayerPrefs.GetInt("is_tounament_match"));
+			normal = PlayerPrefs.GetInt("is_tounament_match");
+			selector = 1 + PlayerPrefs.GetInt("is_tounament_match");
 		}
 		// This overrides the texture set above; that earlier read still needs the array to reach
 		// index is_tounament_match.
