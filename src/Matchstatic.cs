@@ -136,8 +136,7 @@ public class Matchstatic : MonoBehaviour {
 			break;
 			
 		case Btnss.Replay:
-			int stat =0;
-			stat=PlayerPrefs.GetInt("status_tounament");
+			int stat=PlayerPrefs.GetInt("status_tounament");
 			InGameState_Script.score_local = 0;
 			InGameState_Script.score_visiting = 0;
 			InGameState_Script.timer = 0;
