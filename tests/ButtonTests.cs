@@ -7,11 +7,11 @@ using static Program;
 // The scripts share static state: no two tests run at once.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests {
+public class ButtonTests {
 
 	StringWriter output = new StringWriter ();
 
-	public JobTests ()
+	public ButtonTests ()
 	{
 		System.Console.SetOut (output);
 		Time.timeScale = 0;
